@@ -594,6 +594,11 @@ public class MainMenu : MonoBehaviour
         }
     }
     
+    void Ridebtnon()
+    {
+        Ridebtn.SetActive(true);
+    }
+
     void BikeeePurchasePopUp()
     {
         shopInAppPanel.SetActive(true);

@@ -534,6 +534,8 @@ public class Motorcycle_Controller : MonoBehaviour {
         // Ground flags must be refreshed before the balance code below reads them.
         check_front_wheel_hit();
         check_rear_wheel_hit();
+        inAir = !_is_front_wheel_on_ground && !_is_rear_wheel_on_ground;
+        onGround = !inAir;
 
         // Entered when either wheel's ray misses. Negative z torque lowers eulerAngles.z; positive
         // raises it.

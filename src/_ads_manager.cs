@@ -592,6 +592,11 @@ public class _ads_manager : MonoBehaviour
         {
         }
     }
+    void Ridebtnon()
+    {
+        MainMenu.Instance.Ridebtn.SetActive(true);
+    }
+
     public void InappSuccessArgs(string _name)
     {
         // Product ids are matched by position in InappKeys: 0 removes ads, 1 sets levels to 24, 2

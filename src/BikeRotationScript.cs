@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The rotating script under the name that MainMenu uses for the jungle dial.
+/// </summary>
+public class BikeRotationScript : LevelsRotatingScript {
+}
