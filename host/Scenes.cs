@@ -529,8 +529,8 @@ public static class Scenes
 		int count = n >= 20 ? 5 : n >= 7 ? 3 : 2;
 		for (int k = 1; k <= count; k++)
 		{
-			GameObject gate = Go("Checkpoint" + k, checkpoints, new Vector3(50f * k, 3f, 0f), true, "Checkpoint");
-			Box(gate, new Vector3(2f, 6f, 10f));
+			GameObject gate = Go("Checkpoint" + k, checkpoints, new Vector3(50f * k, 0f, 0f), true, "Checkpoint");
+			Box(gate, new Vector3(2f, 6f, 10f)).center = new Vector3(0f, 3f, 0f);
 			gate.AddComponent<AudioSource>();
 			MeshRenderer renderer = gate.AddComponent<MeshRenderer>();
 			renderer.sharedMaterial = new Material { name = "Gate", color = Color.red };
@@ -557,7 +557,9 @@ public static class Scenes
 		{
 			GameObject blade = Go(name, parent, new Vector3(0f, 15f, 0f));
 			blade.AddComponent<Rigidbody>();
-			blade.AddComponent<torque>().enabled = false;
+			torque spin = blade.AddComponent<torque>();
+			spin.speed = 300f;
+			spin.enabled = false;
 			return blade;
 		}
 		Zone("Boost", "boost");
@@ -567,8 +569,10 @@ public static class Scenes
 		GameObject blades = Zone("Blades", "rotater");
 		Blade("Blade1", blades.transform);
 		Blade("Blade2", blades.transform).GetComponent<torque>().isRight = true;
-		GameObject bladeGroup = Go("BladeGroup", track);
-		Blade("Blade3", bladeGroup.transform).GetComponent<torque>().isBack = true;
+		GameObject bladeGroup = Go("BladeGroup", track, new Vector3(x + 10f, 0f, 0f));
+		torque backBlade = Blade("Blade3", bladeGroup.transform).GetComponent<torque>();
+		backBlade.isBack = true;
+		backBlade.enabled = true; // spins from the start until its stop zone
 		Zone("BladeStop", "rotateroff").transform.SetParent(bladeGroup.transform, true);
 		Blade("Blade4", Zone("BladeZone", "rotater2").transform);
 		Anim(Go("Spinner", Zone("RotateNow", "rotatenow").transform), false);
@@ -651,7 +655,8 @@ public static class Scenes
 		mc.frontWheel = Part("FrontWheel", bike.transform, new Vector3(0.8f, 0.35f, 0f), new Vector3(0.7f, 0.7f, 0.3f));
 		mc.rearWheel = Part("RearWheel", bike.transform, new Vector3(-0.8f, 0.35f, 0f), new Vector3(0.7f, 0.7f, 0.3f));
 
-		GameObject rider = Go("Rider", bike.transform, new Vector3(0f, 2.2f, 0f));
+		// High enough that its box and the body trigger's, turned with the bike (as axis-aligned boxes), never meet.
+		GameObject rider = Go("Rider", bike.transform, new Vector3(0f, 2.9f, 0f));
 		rider.layer = ragdoll;
 		Box(rider, new Vector3(0.5f, 0.7f, 0.4f), false);
 		rider.AddComponent<player>();

@@ -121,12 +121,18 @@ namespace GoogleMobileAds.Api
 		public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdStarted, OnAdClosed, OnAdLeavingApplication;
 		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 		public event EventHandler<Reward> OnAdRewarded;
+		// Only a test sets this, to have no AdMob video loaded.
+		public static bool available = true;
 		static RewardBasedVideoAd instance;
 		bool loaded;
 
 		public static RewardBasedVideoAd Instance => instance ??= new RewardBasedVideoAd();
 
-		public static void Reset() { instance = null; }
+		public static void Reset()
+		{
+			instance = null;
+			available = true;
+		}
 
 		public void LoadAd(AdRequest request, string adUnitId)
 		{
@@ -134,12 +140,12 @@ namespace GoogleMobileAds.Api
 			OnAdLoaded?.Invoke(this, EventArgs.Empty);
 		}
 
-		public bool IsLoaded() { return loaded; }
+		public bool IsLoaded() { return loaded && available; }
 
 		// The video plays to its end: the player is rewarded, then closes it.
 		public void Show()
 		{
-			if (!loaded) return;
+			if (!IsLoaded()) return;
 			loaded = false;
 			Engine.Report("rewarded video shown");
 			OnAdOpening?.Invoke(this, EventArgs.Empty);

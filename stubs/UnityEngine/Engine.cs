@@ -278,6 +278,12 @@ namespace UnityEngine
 		{
 			if (obj == null) return;
 			GameObject go = obj as GameObject;
+			// An asset such as a texture or a material: it only becomes destroyed.
+			if (go == null && !(obj is Component))
+			{
+				obj.destroyed = true;
+				return;
+			}
 			IEnumerable<Component> parts = go != null ? go.Hierarchy().SelectMany(g => g.components).ToList() : new[] { (Component)obj };
 			foreach (Component c in parts)
 			{

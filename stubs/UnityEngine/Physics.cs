@@ -35,7 +35,22 @@ namespace UnityEngine
 		public float drag { get; set; }
 		public float angularDrag { get; set; } = 0.05f;
 		public RigidbodyConstraints constraints { get; set; }
-		public bool isKinematic { get; set; }
+		bool kinematic;
+
+		// As in the engine, a body made kinematic loses its velocities.
+		public bool isKinematic
+		{
+			get { return kinematic; }
+			set
+			{
+				kinematic = value;
+				if (value)
+				{
+					velocity = Vector3.zero;
+					angularVelocity = Vector3.zero;
+				}
+			}
+		}
 		public float maxAngularVelocity { get; set; } = 7f;
 		public Vector3 velocity { get; set; }
 		public Vector3 angularVelocity { get; set; }
