@@ -136,7 +136,7 @@ public class MenuTests
 		Play.MenuWith(("Levels", levels));
 		Play.Run("click Play", "click Ride", "click Mode1", "click Select");
 		float turned = M.levels.transform.GetChild(0).localEulerAngles.z;
-		Assert.InRange(Mathf.Abs(Mathf.DeltaAngle(angle, turned)), 0f, 0.01f);
+		Assert.InRange(Math.Abs(Mathf.DeltaAngle(angle, turned)), 0f, 0.01f);
 	}
 
 	[Fact]
@@ -183,7 +183,7 @@ public class MenuTests
 		Assert.Equal(unlocked > 0, Engine.Events.Contains("analytics level_start_29 level_index=20"));
 	}
 
-	static bool Same(Quaternion a, Quaternion b) => Mathf.Abs(Quaternion.Dot(a, b)) > 0.9999f;
+	static bool Same(Quaternion a, Quaternion b) => Math.Abs(Quaternion.Dot(a, b)) > 0.9999f;
 
 	// Job 5.
 	[Fact]

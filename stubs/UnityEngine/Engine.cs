@@ -188,7 +188,6 @@ namespace UnityEngine
 		{
 			float scaled = dt * Time.timeScale;
 			Time.time += scaled;
-			Time.unscaledDeltaTime = dt;
 			Time.frameCount++;
 			for (int pass = 0; pass < 10; pass++)
 			{
@@ -220,7 +219,7 @@ namespace UnityEngine
 
 		internal static void Invoke(MonoBehaviour mb, string method, float delay) => invocations.Add(new Invocation { owner = mb, method = method, at = Time.time + delay });
 		internal static bool IsInvoking(MonoBehaviour mb, string method) => invocations.Any(i => i.owner == mb && i.method == method);
-		internal static void CancelInvoke(MonoBehaviour mb, string method) => invocations.RemoveAll(i => i.owner == mb && (method == null || i.method == method));
+		internal static void CancelInvoke(MonoBehaviour mb, string method) => invocations.RemoveAll(i => i.owner == mb && i.method == method);
 
 		static void RunInvocations()
 		{
@@ -339,7 +338,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float time, deltaTime, smoothDeltaTime, unscaledDeltaTime;
+		public static float time, deltaTime, smoothDeltaTime;
 		public static float timeScale = 1f;
 		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount;
@@ -408,7 +407,7 @@ namespace UnityEngine
 		public static void DeleteKey(string key) { values.Remove(key); Save(); }
 	}
 
-	public enum KeyCode { None, Escape, UpArrow, DownArrow, LeftArrow, RightArrow, Space }
+	public enum KeyCode { None, Escape, UpArrow, DownArrow, LeftArrow, RightArrow }
 
 	public static class Input
 	{

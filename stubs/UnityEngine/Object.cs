@@ -35,7 +35,6 @@ namespace UnityEngine
 		}
 
 		public static Object FindObjectOfType(Type type) => Engine.ActiveObjects().SelectMany(g => g.components).FirstOrDefault(c => type.IsInstanceOfType(c));
-		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
 
 		public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null);
 
@@ -211,8 +210,6 @@ namespace UnityEngine
 				if (this is MonoBehaviour mb && owner != null && !owner.asset && owner.activeInHierarchy && mb.awoken) Engine.Call(mb, value ? "OnEnable" : "OnDisable");
 			}
 		}
-
-		public bool isActiveAndEnabled => enabledState && owner.activeInHierarchy;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -222,7 +219,6 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time) => Engine.Invoke(this, methodName, time);
 		public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName);
 		public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
-		public void CancelInvoke() => Engine.CancelInvoke(this, null);
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 		public static void print(object message) => Debug.Log(message);
 	}
