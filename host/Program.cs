@@ -84,10 +84,6 @@ public static class Program
 			Console.WriteLine("cannot read the command: " + command);
 			frames = 0;
 		}
-		catch (TargetInvocationException e)
-		{
-			Engine.Report("exception " + e.InnerException.GetType().Name + ": " + e.InnerException.Message + Environment.NewLine + e.InnerException.StackTrace);
-		}
 		catch (Exception e)
 		{
 			Engine.Report("exception " + e.GetType().Name + ": " + e.Message + Environment.NewLine + e.StackTrace);

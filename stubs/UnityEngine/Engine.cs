@@ -84,7 +84,6 @@ namespace UnityEngine
 
 		internal static void Add(GameObject root)
 		{
-			if (root.transform.parent != null && root.transform.parent.gameObject.asset) return;
 			foreach (GameObject g in root.Hierarchy()) if (!objects.Contains(g)) objects.Add(g);
 			if (!building && root.activeInHierarchy) Wake(root);
 		}

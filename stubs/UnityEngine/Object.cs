@@ -185,7 +185,7 @@ namespace UnityEngine
 				{
 					object v = f.GetValue(this);
 					if (v is Object o && map.TryGetValue(o, out Object mapped)) f.SetValue(this, mapped);
-					else if (v is Object[] arr && !(v is Transform))
+					else if (v is Object[] arr)
 					{
 						Array copy = (Array)arr.Clone();
 						for (int i = 0; i < arr.Length; i++) if (arr[i] != null && map.TryGetValue(arr[i], out Object m)) copy.SetValue(m, i);
