@@ -427,7 +427,6 @@ public static class Scenes
 		Btn("Resume", pause, () => gm.Buttonsargs("Resume"));
 		Btn("PauseRetry", pause, () => gm.Buttonsargs("Retry"));
 		Btn("PauseHome", pause, () => gm.Buttonsargs("Home"));
-		Btn("RewardVideo", pause, () => gm.Buttonsargs("reward"));
 		gm.controlPanel = Ui("ControlPanel", canvas, false);
 		Btn("Controls", pause, Show(gm.controlPanel, true));
 		Btn("ButtonsControl", gm.controlPanel.transform, () => gm.select_a_control(0));
@@ -443,7 +442,7 @@ public static class Scenes
 		Transform revive = gm.revivePanal.transform;
 		Btn("UseCoins", revive, () => gm.Buttonsargs("usecoins"));
 		gm.UseCoinsText = Txt("UseCoinsText", revive.GetChild(0));
-		gm.watchVideoButton = Btn("WatchVideoRevive", revive, gm.OnReviveClicked).gameObject;
+		gm.watchVideoButton = Btn("WatchVideoRevive", revive, () => gm.Buttonsargs("reward")).gameObject;
 		gm.skipButton = Btn("SkipRevive", revive, () => gm.Buttonsargs("Skip")).gameObject;
 		Btn("NoThanks", revive, () => { gm.revivePanal.SetActive(false); gm.cancel(); });
 		gm.NotEnoughCoins = Txt("NotEnoughCoins", revive, "Not enough coins", false).gameObject;
@@ -453,7 +452,7 @@ public static class Scenes
 		gm.SkipLevelButton = Btn("SkipLevel", fail, () => gm.Buttonsargs("Skip"), false).gameObject;
 		gm.SkipLevelRewardedButton = Btn("SkipLevelVideo", fail, () => gm.Buttonsargs("Skip"), false).gameObject;
 		GameObject freeRevive = Ui("FreeReviveMenu", fail, false);
-		Btn("FreeRevive", freeRevive.transform, () => gm.Buttonsargs("WatchVideo"));
+		Btn("FreeRevive", freeRevive.transform, gm.OnReviveClicked);
 		gm.watchVideoLoading = Ui("VideoLoading", canvas, false);
 
 		// The fail snapshot: the frame's child 2 asks for the gallery permission.

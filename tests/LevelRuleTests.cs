@@ -100,7 +100,7 @@ public class LevelRuleTests
 	public void ReviveRespawnsAtTheLastCheckpointPushed2FromLevel21WithOneStarLessAndItsMarkersLit(int level, string wait, string revive, float x)
 	{
 		Play.Level(level);
-		Play.Run("move Bike0(Clone) 100 0 0", "wait 0.1", Crash, wait, revive, "wait 0.1");
+		Play.Run("move Bike0(Clone) 100 0 0", "wait 0.1", Crash, wait, revive, "wait 0.3");
 		Assert.Equal(new Vector3(x, 0f, 0f), Gm.playerBike.transform.position);
 		Assert.Equal(2, GameManager.star);
 		Assert.True(Gm.HUDPanel.activeSelf);
@@ -110,17 +110,6 @@ public class LevelRuleTests
 		Transform gate = GameObject.Find("Level" + level + "(Clone)").transform.GetChild(0).GetChild(1);
 		Assert.Equal(Color.green, gate.GetComponent<MeshRenderer>().material.color);
 		Assert.Equal(level < 20, gate.GetComponent<BoxCollider>().enabled);
-	}
-
-	[Fact]
-	public void RewardButtonInThePauseRespawnsAtTheCheckpointOnceTimeRuns()
-	{
-		Play.Level(5);
-		Play.Run("move Bike0(Clone) 50 0 0", "wait 0.1", "move Bike0(Clone) 70 0 0", "click Pause", "wait 0.2", "click RewardVideo", "wait 0.5");
-		Assert.False(GameManager.isRespawn);
-		Play.Run("click Resume", "wait 0.5");
-		Assert.True(GameManager.isRespawn);
-		Assert.Equal(new Vector3(50f, 0f, 0f), Gm.playerBike.transform.position);
 	}
 
 	[Theory]

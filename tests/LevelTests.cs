@@ -1,7 +1,9 @@
 // The level jobs 13-27 of JOBS.md, one test each, played from the start's scenes as a player plays them.
 using System.IO;
 using System.Linq;
+using GoogleMobileAds.Api;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
@@ -84,6 +86,20 @@ public class LevelTests
 		Assert.Equal(enough ? coins - 3500 : coins, PlayerPrefs.GetInt("Coins"));
 		Assert.Equal(!enough, Gm.NotEnoughCoins.activeSelf);
 		Assert.Equal(enough ? new Vector3(50f, 0f, 0f) : new Vector3(60f, 0f, 0f), Gm.playerBike.transform.position);
+	}
+
+	[Fact]
+	public void ReviveByVideoShowsTheVideoThenRespawnsAtTheCheckpointOrSaysNotAvailable()
+	{
+		Play.Level(5);
+		Play.Run("move Bike0(Clone) 50 0 0", "wait 0.1", Crash, "wait 4.5", "click WatchVideoRevive", "wait 0.3");
+		Assert.Contains("unity ad shown rewardedVideo", Engine.Events);
+		Assert.Equal(new Vector3(50f, 0f, 0f), Gm.playerBike.transform.position);
+		Advertisement.available = false;
+		RewardBasedVideoAd.available = false;
+		Play.Run(Crash, "wait 4.5", "click WatchVideoRevive", "wait 0.3");
+		Assert.True(Gm.notAvailableRevive.activeSelf);
+		Assert.Equal(new Vector3(60f, 0f, 0f), Gm.playerBike.transform.position);
 	}
 
 	[Fact]
