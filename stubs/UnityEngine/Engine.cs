@@ -229,7 +229,6 @@ namespace UnityEngine
 				if (m == null) Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.method + " couldn't be called.");
 				else Run(i.owner, m, null);
 			}
-			invocations.RemoveAll(i => i.owner.destroyed);
 		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)

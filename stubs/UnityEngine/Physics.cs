@@ -331,16 +331,13 @@ namespace UnityEngine
 		static List<Collider> LiveColliders()
 		{
 			List<Collider> colliders = new List<Collider>();
-			foreach (GameObject go in Engine.SceneObjects)
+			foreach (GameObject go in Engine.ActiveObjects())
 			{
-				if (go.activeInHierarchy)
+				foreach (Collider collider in go.GetComponents<Collider>())
 				{
-					foreach (Collider collider in go.GetComponents<Collider>())
+					if (collider.enabled)
 					{
-						if (collider.enabled)
-						{
-							colliders.Add(collider);
-						}
+						colliders.Add(collider);
 					}
 				}
 			}

@@ -36,9 +36,9 @@ namespace UnityEngine
 		{
 			get
 			{
-				foreach (GameObject go in Engine.SceneObjects)
+				foreach (GameObject go in Engine.ActiveObjects())
 				{
-					if (go.activeInHierarchy && go.CompareTag("MainCamera"))
+					if (go.CompareTag("MainCamera"))
 					{
 						Camera camera = go.GetComponent<Camera>();
 						if (camera != null && camera.enabled)
