@@ -141,7 +141,7 @@ public class GameManager : MonoBehaviour
 		// Shows whole minutes and the remainder in seconds. For example, 125.4 s shows as "02 :
 		// 05".
 		text = ((int)GameManager.currentTimer / 60).ToString("00");
-		text2 = (GameManager.currentTimer % 60f).ToString("00");
+		text2 = ((int)GameManager.currentTimer % 60).ToString("00");
 		this.currentTimeText.text = text + " : " + text2;
 		this.rateUsPanelShow.SetActive(false);
 		// The 2-star limit is the 3-star time plus 17.5 %, rounded. A 3-star time of 80 s gives 80
@@ -337,7 +337,7 @@ public class GameManager : MonoBehaviour
         {
             GameManager.currentTimer += Time.deltaTime;
             text = ((int)GameManager.currentTimer / 60).ToString("00");
-            text2 = (GameManager.currentTimer % 60f).ToString("00");
+            text2 = ((int)GameManager.currentTimer % 60).ToString("00");
             this.currentTimeText.text = text + " : " + text2;
         }
         if (this.backFlip.activeSelf && MainMenu.CurrentLevel == 3)
@@ -604,7 +604,7 @@ public class GameManager : MonoBehaviour
 		this.frontFlipText.text = this.front_flips.ToString();
 		this.backFlipText.text = this.back_flips.ToString();
 		minutes = ((int)GameManager.currentTimer / 60).ToString("00");
-		seconds = (GameManager.currentTimer % 60f).ToString("00");
+		seconds = ((int)GameManager.currentTimer % 60).ToString("00");
 		this.totalTimeText.text = minutes + " : " + seconds + "s";
 		yield return delay;
 		int totalCoins = 0;
@@ -1028,7 +1028,7 @@ public class GameManager : MonoBehaviour
 			{
 				{
 					"level_index",
-					0
+					MainMenu.CurrentLevel
 				}
 			});
 			try

@@ -176,9 +176,12 @@ public class MainMenu : MonoBehaviour
 
         soundbutton.GetComponent<Button>().image.sprite = (soundonoff) ? Sound[1] : Sound[0];
         musicButton.GetComponent<Button>().image.sprite = (musiconoff) ? music[1] : music[0];
-        AudioListener.pause = (musiconoff) ? false : true;
+        if (!musiconoff)
+        {
+            mainmenumusic.Pause();
+        }
 
-        // This runs after the music check above, so the final AudioListener.pause state follows
+        // The music is paused on its own, as its button does; AudioListener.pause follows
         // soundonoff.
         if (soundonoff)
         {
@@ -1081,7 +1084,7 @@ public class MainMenu : MonoBehaviour
                 Ridebtn.SetActive(true);
                 pricedetail.transform.GetChild(bikeindex).gameObject.SetActive(false);
                 Invoke("Ridebtnon", 0.25f);
-                PlayerPrefs.SetInt("Bike", bikeindex);
+                PlayerPrefs.SetInt("BikeModels", bikeindex);
                 Instance.pricedetail.transform.GetChild(bikeindex).gameObject.SetActive(false);
                 SetText();
             }

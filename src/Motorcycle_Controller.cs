@@ -547,9 +547,9 @@ public class Motorcycle_Controller : MonoBehaviour {
                 {
                     if (!_is_rear_wheel_on_ground && !left)
                     {
-                        if (body.transform.eulerAngles.z >= -85 - 10)
+                        if (body.transform.eulerAngles.z >= 360 - 85 - 10)
                         {
-                            if (body.transform.eulerAngles.z < 0)
+                            if (body.transform.eulerAngles.z < 360)
                             {
                                 body.AddTorque(new Vector3(0f, 0f, 1f) * groundedWeightFactor * 80 * Time.fixedDeltaTime);
                             }

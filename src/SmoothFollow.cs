@@ -139,7 +139,7 @@ public class SmoothFollow : MonoBehaviour
     {
         while (childCamera.fieldOfView > 55)
         {
-            childCamera.fieldOfView = Mathf.Lerp(childCamera.fieldOfView, 55, Time.deltaTime);
+            childCamera.fieldOfView = Mathf.Lerp(childCamera.fieldOfView, 50, Time.deltaTime);
             yield return new WaitForSeconds(0.1f);
         }
     }

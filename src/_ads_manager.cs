@@ -340,7 +340,7 @@ public class _ads_manager : MonoBehaviour
     {
         // If the loaded ad already uses this type's unit id, it is kept rather than discarded and
         // reloaded.
-        if (interstitial.IsLoaded())
+        if (interstitial != null && interstitial.IsLoaded())
         {
             if (type == InterstitialType.fail_interstitial)
             {
@@ -635,7 +635,7 @@ public class _ads_manager : MonoBehaviour
                 // Ridebtnon is called by name on this component 0.25 s later.
                 Invoke("Ridebtnon", 0.25f);
                 // Makes the bike currently shown in the menu the active one.
-                PlayerPrefs.SetInt("Bike", MainMenu.bikeindex);
+                PlayerPrefs.SetInt("BikeModels", MainMenu.bikeindex);
                 MainMenu.Instance.pricedetail.transform.GetChild(MainMenu.bikeindex).gameObject.SetActive(false);
                 UnityEngine.Analytics.Analytics.CustomEvent("bikeUnlock", new Dictionary<string, object>
             {
@@ -779,9 +779,9 @@ public class _ads_manager : MonoBehaviour
                 {
                     try
                     {
-                        // The first call creates the view at TopLeft and starts the load; pos is
-                        // applied only on later calls, through SetPosition.
-                        this.bannerView = new BannerView(_admob_Banner, AdSize.Banner, AdPosition.TopLeft); // Banner actual
+                        // The first call creates the view at pos and starts the load; later calls
+                        // move it through SetPosition.
+                        this.bannerView = new BannerView(_admob_Banner, AdSize.Banner, pos); // Banner actual
                         // The flag marks the view as possibly visible so hideBanner knows to hide
                         // it.
                         smallBanner = true;
@@ -848,7 +848,7 @@ public class _ads_manager : MonoBehaviour
                     {
                         bigBanner = true;
                         // Uses the same unit id as the small banner, at medium-rectangle size.
-                        relativeBannerView = new BannerView(_admob_Banner, AdSize.MediumRectangle, AdPosition.TopRight); // Banner actual
+                        relativeBannerView = new BannerView(_admob_Banner, AdSize.MediumRectangle, pos); // Banner actual
                         relativeBannerView.OnAdLoaded += this.HandleAdLoaded;
                         relativeBannerView.OnAdFailedToLoad += this.HandleAdFailedToLoad;
                         relativeBannerView.OnAdOpening += this.HandleAdOpened;
@@ -887,6 +887,7 @@ public class _ads_manager : MonoBehaviour
     public void DessssBanner()
     {
         bannerView.Destroy();
+        bannerView = null;
     }
     public void hideBanner()
     {
@@ -1202,6 +1203,10 @@ public class _ads_manager : MonoBehaviour
                         AudioListener.pause = true;
                     }
                     MainMenu.Instance.EnnableSounds();
+                    if (!MainMenu.musiconoff)
+                    {
+                        MainMenu.Instance.mainmenumusic.Pause();
+                    }
                 // Pairs with InitilizeTwitterTimer, called when focus was lost while sharing.
                 if (MainMenu.Instance.isTwitterSharing || MainMenu.Instance.isFacebookSharing)
                 {

@@ -16,7 +16,7 @@ public class torque : MonoBehaviour
 			this.rigid.constraints = (RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ);
 			return;
 		}
-		this.rigid.constraints = (RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ);
+		this.rigid.constraints = (RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY);
 	}
 
 	private void FixedUpdate()

@@ -40,8 +40,14 @@ public class MenuTests
 		Assert.False(M.mainmenumusic.isPlaying);
 		Assert.Equal(1, PlayerPrefs.GetInt("control"));
 		Assert.Equal("control1", M.controlButton.image.sprite.name);
-		Play.Run("click SettingBack");
+		Play.Run("click Sound", "click SettingBack");
 		Assert.False(M.SettingPanel.activeSelf);
+		Play.Run(ToLevel2);
+		Play.Run("click Pause", "wait 0.2", "click PauseHome", "wait 5", "focus off", "focus on");
+		Assert.False(M.mainmenumusic.isPlaying);
+		Assert.False(AudioListener.pause);
+		Play.Run("click Setting", "click Music");
+		Assert.True(M.mainmenumusic.isPlaying);
 	}
 
 	// Job 3.
@@ -64,6 +70,8 @@ public class MenuTests
 		Play.Run("click Dealbackbtn", "click GarrageBack");
 		Assert.True(M.mainmenuPanel.activeSelf);
 		Assert.False(M.garragePanel.activeSelf);
+		Play.Again("wait 4");
+		Assert.Equal(1, MainMenu.bikeindex);
 	}
 
 	[Theory]
@@ -315,7 +323,7 @@ public class MenuTests
 		StoreStandIn.payNext = true;
 		Play.Run("click UnlockAllBikes", "wait 0.3");
 		Assert.All(Enumerable.Range(0, 4), b => Assert.Equal(1, PlayerPrefs.GetInt("Bike" + b)));
-		Assert.Equal(1, PlayerPrefs.GetInt("Bike"));
+		Assert.Equal(1, PlayerPrefs.GetInt("BikeModels"));
 		Assert.True(M.Ridebtn.activeSelf);
 		Assert.False(M.Buybtn.activeSelf);
 		Assert.False(M.unlockAllBikeButton.activeSelf);

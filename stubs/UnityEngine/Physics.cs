@@ -82,6 +82,10 @@ namespace UnityEngine
 		public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force)
 		{
 			Vector3 spin = angularVelocity + Change(torque, mode);
+			// As in the engine, a frozen rotation axis takes no spin.
+			if ((constraints & RigidbodyConstraints.FreezeRotationX) != 0) spin.x = 0f;
+			if ((constraints & RigidbodyConstraints.FreezeRotationY) != 0) spin.y = 0f;
+			if ((constraints & RigidbodyConstraints.FreezeRotationZ) != 0) spin.z = 0f;
 			angularVelocity = spin.magnitude > maxAngularVelocity ? spin.normalized * maxAngularVelocity : spin;
 		}
 
