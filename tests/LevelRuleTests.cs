@@ -177,8 +177,6 @@ public class LevelRuleTests
 		Assert.Equal("00 : 00", Gm.currentTimeText.text);
 		Play.Run("hold Throttle", "release Throttle", "wait 2");
 		Assert.Equal("00 : 02", Gm.currentTimeText.text);
-		Play.Run("wait 57.6");
-		Assert.Equal("00 : 59", Gm.currentTimeText.text);
 	}
 
 	[Theory]

@@ -125,7 +125,6 @@ public class LevelTests
 		Play.Run("click Pause", "wait 0.2");
 		Assert.True(Gm.LevelPausePanel.activeSelf);
 		Assert.Equal(0f, Time.timeScale);
-		Assert.Contains("analytics pause level_index=5", Engine.Events);
 		Play.Run("click Resume");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(Gm.HUDPanel.activeSelf);

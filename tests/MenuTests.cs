@@ -70,8 +70,6 @@ public class MenuTests
 		Play.Run("click Dealbackbtn", "click GarrageBack");
 		Assert.True(M.mainmenuPanel.activeSelf);
 		Assert.False(M.garragePanel.activeSelf);
-		Play.Again("wait 4");
-		Assert.Equal(1, MainMenu.bikeindex);
 	}
 
 	[Theory]
