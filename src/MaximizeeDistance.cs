@@ -7,7 +7,7 @@ public class MaximizeeDistance : MonoBehaviour {
 		// There is no exit handler, so leaving the zone does not undo the camera change.
 		if (col.tag == "Player") {
 
-			SmoothFollow.ins.camerasssDisOut ();
+			SmoothFollow.ins.cameraDistanceOut ();
 		}
 	}
 }

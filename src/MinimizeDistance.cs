@@ -6,7 +6,7 @@ public class MinimizeDistance : MonoBehaviour {
 	{
 		// Fires on each entry, and the change persists after leaving.
 		if (col.tag == "Player") {
-			SmoothFollow.ins.camerasssDisIN ();
+			SmoothFollow.ins.cameraDistanceIn ();
 		}
 	}
 }

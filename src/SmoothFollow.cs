@@ -46,31 +46,31 @@ public class SmoothFollow : MonoBehaviour
         }
     }
     /// <summary>
-    /// Distance grows by 0.1 now plus 19 × 0.11 = 2.09 over 1.4 s, 2.19 in all. camerasssDisIN
+    /// Distance grows by 0.1 now plus 19 × 0.11 = 2.09 over 1.4 s, 2.19 in all. cameraDistanceIn
     /// removes only 2.09, so one out-and-in pair leaves distance 0.1 larger.
     /// </summary>
-    public void camerasssDisOut()
+    public void cameraDistanceOut()
     {
         distance += 0.1f;
-        Invoke("zooomOutdissss", 00);
-        Invoke("zooomOutdissss", 00.1f);
-        Invoke("zooomOutdissss", 00.2f);
-        Invoke("zooomOutdissss", 00.25f);
-        Invoke("zooomOutdissss", 00.3f);
-        Invoke("zooomOutdissss", 00.35f);
-        Invoke("zooomOutdissss", 00.4f);
-        Invoke("zooomOutdissss", 00.5f);
-        Invoke("zooomOutdissss", 00.55f);
-        Invoke("zooomOutdissss", 00.6f);
-        Invoke("zooomOutdissss", 00.7f);
-        Invoke("zooomOutdissss", 00.75f);
-        Invoke("zooomOutdissss", 00.8f);
-        Invoke("zooomOutdissss", 00.9f);
-        Invoke("zooomOutdissss", 01f);
-        Invoke("zooomOutdissss", 01.1f);
-        Invoke("zooomOutdissss", 01.2f);
-        Invoke("zooomOutdissss", 01.3f);
-        Invoke("zooomOutdissss", 01.4f);
+        Invoke("zoomOutDistance", 0);
+        Invoke("zoomOutDistance", 0.1f);
+        Invoke("zoomOutDistance", 0.2f);
+        Invoke("zoomOutDistance", 0.25f);
+        Invoke("zoomOutDistance", 0.3f);
+        Invoke("zoomOutDistance", 0.35f);
+        Invoke("zoomOutDistance", 0.4f);
+        Invoke("zoomOutDistance", 0.5f);
+        Invoke("zoomOutDistance", 0.55f);
+        Invoke("zoomOutDistance", 0.6f);
+        Invoke("zoomOutDistance", 0.7f);
+        Invoke("zoomOutDistance", 0.75f);
+        Invoke("zoomOutDistance", 0.8f);
+        Invoke("zoomOutDistance", 0.9f);
+        Invoke("zoomOutDistance", 1f);
+        Invoke("zoomOutDistance", 1.1f);
+        Invoke("zoomOutDistance", 1.2f);
+        Invoke("zoomOutDistance", 1.3f);
+        Invoke("zoomOutDistance", 1.4f);
 
     }
     public IEnumerator camerasssZoomIN()
@@ -82,7 +82,7 @@ public class SmoothFollow : MonoBehaviour
         }
     }
 
-    void zooomOutdissss()
+    void zoomOutDistance()
     {
         distance += 0.11f;
         height = 3;
@@ -90,7 +90,7 @@ public class SmoothFollow : MonoBehaviour
 
  
 
-    void zooomdissss()
+    void zoomInDistance()
     {
         distance -= 0.11f;
         height = 4;
@@ -98,27 +98,27 @@ public class SmoothFollow : MonoBehaviour
     /// <summary>
     /// Each scheduled step subtracts 0.11 and sets height to 4.
     /// </summary>
-    public void camerasssDisIN()
+    public void cameraDistanceIn()
     {
-        Invoke("zooomdissss", 00);
-        Invoke("zooomdissss", 00.1f);
-        Invoke("zooomdissss", 00.2f);
-        Invoke("zooomdissss", 00.25f);
-        Invoke("zooomdissss", 00.3f);
-        Invoke("zooomdissss", 00.35f);
-        Invoke("zooomdissss", 00.4f);
-        Invoke("zooomdissss", 00.5f);
-        Invoke("zooomdissss", 00.55f);
-        Invoke("zooomdissss", 00.6f);
-        Invoke("zooomdissss", 00.7f);
-        Invoke("zooomdissss", 00.75f);
-        Invoke("zooomdissss", 00.8f);
-        Invoke("zooomdissss", 00.9f);
-        Invoke("zooomdissss", 01f);
-        Invoke("zooomdissss", 01.1f);
-        Invoke("zooomdissss", 01.2f);
-        Invoke("zooomdissss", 01.3f);
-        Invoke("zooomdissss", 01.4f);
+        Invoke("zoomInDistance", 0);
+        Invoke("zoomInDistance", 0.1f);
+        Invoke("zoomInDistance", 0.2f);
+        Invoke("zoomInDistance", 0.25f);
+        Invoke("zoomInDistance", 0.3f);
+        Invoke("zoomInDistance", 0.35f);
+        Invoke("zoomInDistance", 0.4f);
+        Invoke("zoomInDistance", 0.5f);
+        Invoke("zoomInDistance", 0.55f);
+        Invoke("zoomInDistance", 0.6f);
+        Invoke("zoomInDistance", 0.7f);
+        Invoke("zoomInDistance", 0.75f);
+        Invoke("zoomInDistance", 0.8f);
+        Invoke("zoomInDistance", 0.9f);
+        Invoke("zoomInDistance", 1f);
+        Invoke("zoomInDistance", 1.1f);
+        Invoke("zoomInDistance", 1.2f);
+        Invoke("zoomInDistance", 1.3f);
+        Invoke("zoomInDistance", 1.4f);
 
     }
     /// <summary>
