@@ -94,7 +94,7 @@ catch(System.Exception exp)
 	}
 
 
-	void stopsss()
+	void stopBike()
 	{
 
 		// Extra mass and drag bring the bike to rest after the finish line.
@@ -111,7 +111,7 @@ catch(System.Exception exp)
 
 
 			finish = true;
-			stopsss();
+			stopBike();
 
 
 			GameManager.instance.HUDPanel.SetActive (false);
@@ -366,7 +366,7 @@ catch(System.Exception exp)
 							// Levels 20 and above take a different fail path. Checkpoint respawn
 							// restore uses the same threshold.
 							if (MainMenu.CurrentLevel >= 20) {
-								GameManager.instance.WaitForSeondsssFail ();
+								GameManager.instance.WaitForSecondsFail ();
 							} else {
 								GameManager.instance.CheckLevelFail ();
 							}

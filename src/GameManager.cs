@@ -276,7 +276,7 @@ public class GameManager : MonoBehaviour
 				// cleared on any other level and by "Next", so it can show again later.
 				if (PlayerPrefs.GetInt("RemoveAds") != 1 && !GameManager.isRemoveAdsOnce)
 				{
-					base.Invoke("RemoveAdddd", 1.5f);
+					base.Invoke("ShowRemoveAdsPanel", 1.5f);
 					// The HUD hides at 1.1 s, just before the panel appears at 1.5 s.
 					base.Invoke("hideHud", 1.1f);
 					GameManager.isRemoveAdsOnce = true;
@@ -315,7 +315,7 @@ public class GameManager : MonoBehaviour
 		this.HUDPanel.SetActive(false);
 	}
 
-	public void RemoveAdddd()
+	public void ShowRemoveAdsPanel()
 	{
 		try
 		{
@@ -759,7 +759,7 @@ public class GameManager : MonoBehaviour
 		this.Buttonsargs("WatchVideo");
 	}
 
-	public void WaitForSeondsssFail()
+	public void WaitForSecondsFail()
 	{
 		base.Invoke("CheckLevelForJungleFail", 1f);
 	}
@@ -1297,7 +1297,7 @@ public class GameManager : MonoBehaviour
 		this.notAvailableCoin2X.SetActive(false);
 	}
 
-	public void CashDoublerPaanaal()
+	public void CashDoublerPanel()
 	{
 		try
 		{
@@ -1318,7 +1318,7 @@ public class GameManager : MonoBehaviour
 		}
 	}
 
-	public void SkipPaanaal()
+	public void SkipPanel()
 	{
 		try
 		{
@@ -1545,7 +1545,7 @@ public class GameManager : MonoBehaviour
 			this.playerBike.GetComponent<Motorcycle_Controller>().audioSource.Stop();
 			this.mainCamera.GetComponent<SmoothFollow>().enabled = false;
 			base.Invoke("ShowSnap", 0.5f);
-			base.Invoke("HideSnappp", 2.5f);
+			base.Invoke("HideSnap", 2.5f);
 
         }
 		catch (Exception)
@@ -1553,7 +1553,7 @@ public class GameManager : MonoBehaviour
 		}
 	}
 
-    private void HideSnappp()
+    private void HideSnap()
     {
 		base.Invoke("levelFailed", 0.1f);
 		base.Invoke("FailLargeBanner", 0.1f);

@@ -78,8 +78,8 @@ public class LevelSelection : MonoBehaviour {
 	}
 	public void levNumberrr(int lvNum)
 	{
-		// Set before the call so the new level number is in place when NewLevelSeecltion runs.
+		// Set before the call so the new level number is in place when NewLevelSelection runs.
 		MainMenu.CurrentLevel = lvNum;
-		PlayScript.ins.NewLevelSeecltion();
+		PlayScript.ins.NewLevelSelection();
 	}
 }

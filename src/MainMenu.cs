@@ -375,7 +375,7 @@ public class MainMenu : MonoBehaviour
         weeklyRewardPanel.SetActive(true);
     }
 
-    void IfForceFullyPurchaseee()
+    void IfForceFullyPurchase()
     {
         GameManager.isForceFullyPurchasing = false;
         mainmenucam2nd.GetComponent<Animator>().SetBool("isLaunch", true);
@@ -387,11 +387,11 @@ public class MainMenu : MonoBehaviour
       
         mainmenuPanel.GetComponent<Animator>().enabled = true;
         anim.enabled = true;
-        Invoke("Ivovvv", 1.5f);
-        Invoke("Ivovvv", 1.5f);
+        Invoke("EnableMenuAnimators", 1.5f);
+        Invoke("EnableMenuAnimators", 1.5f);
     }
 
-    void Ivovvv()
+    void EnableMenuAnimators()
     {
         mainmenuPanel.GetComponent<Animator>().enabled = true;
         anim.enabled = true;
@@ -539,7 +539,7 @@ public class MainMenu : MonoBehaviour
         { }
     }
 
-    public void EnnableSounds()
+    public void EnableSounds()
     {
         try
         {
@@ -602,11 +602,11 @@ public class MainMenu : MonoBehaviour
         Ridebtn.SetActive(true);
     }
 
-    void BikeeePurchasePopUp()
+    void BikePurchasePopUp()
     {
         shopInAppPanel.SetActive(true);
     }
-    void quittt()
+    void quitGame()
     {
         try
         {
@@ -654,7 +654,7 @@ public class MainMenu : MonoBehaviour
                 shopenviornment.SetActive(true);
                 // The popup appears 2.5 seconds later. The "select" branch cancels it if the
                 // player leaves before then, so it cannot pop over level selection.
-                Invoke("BikeeePurchasePopUp", 2.5f);
+                Invoke("BikePurchasePopUp", 2.5f);
                 bikemodels[bikeindex].GetComponent<Animator>().SetTrigger("play");
                 mainCamera.SetActive(true);
                 buttonsounds.Play();
@@ -671,11 +671,11 @@ public class MainMenu : MonoBehaviour
             shopenviornment.SetActive(false);
             garragePanel.SetActive(false);
             mainCamera.transform.SetParent(null);
-            if (IsInvoking("BikeeePurchasePopUp"))
+            if (IsInvoking("BikePurchasePopUp"))
             {
                 try
                 {
-                    CancelInvoke("BikeeePurchasePopUp");
+                    CancelInvoke("BikePurchasePopUp");
                     shopInAppPanel.SetActive(false);
                 }
                 catch (Exception)
@@ -798,12 +798,12 @@ public class MainMenu : MonoBehaviour
             {
                 // Quitting is delayed by 0.1 seconds so this frame can finish. The banner is
                 // dismissed in the meantime.
-                Invoke("quittt", 0.1f);
+                Invoke("quitGame", 0.1f);
                 System.Diagnostics.Process.GetCurrentProcess().Dispose();
 
                 try
                 {
-                    _ads_manager.Instance.DessssBanner();
+                    _ads_manager.Instance.DestroyBannerView();
                 }
                 catch (Exception)
                 { }
@@ -1344,7 +1344,7 @@ public class MainMenu : MonoBehaviour
                 }
                 else if (GameManager.isForceFullyPurchasing)
                 {
-                    IfForceFullyPurchaseee();
+                    IfForceFullyPurchase();
                 }
                 else
                 {

@@ -226,8 +226,8 @@ public class Motorcycle_Controller : MonoBehaviour {
             GameManager.instance.playerDirection.value = Mathf.LerpUnclamped(GameManager.instance.playerDirection.value,
                 GameManager.instance.playerDirection.maxValue, Time.deltaTime * 4);
         }
-        // Inputs are re-read every frame, so flags cleared elsewhere, as in Fffff, last only until
-        // the next Update.
+        // Inputs are re-read every frame, so flags cleared elsewhere, as in EnableBrakeButton, last
+        // only until the next Update.
         if (!forMobile)
         {
             if (Input.GetKey(KeyCode.LeftArrow))
@@ -483,7 +483,7 @@ public class Motorcycle_Controller : MonoBehaviour {
     /// Runs 0.5 s after FalseEveryButton and re-enables the brake button. It takes one lerp step
     /// toward a 5° tilt, not a full correction: deltaTime 0.016 × 15 moves 24% of the way.
     /// </summary>
-    void Fffff()
+    void EnableBrakeButton()
     {
         brake = false;
         accelerate = false;
@@ -500,14 +500,14 @@ public class Motorcycle_Controller : MonoBehaviour {
         body.transform.rotation = Quaternion.Lerp(body.transform.rotation, Quaternion.Euler(0f, 0f, 5f), Time.deltaTime * 15.0f);
     }
     /// <summary>
-    /// Disables the brake button for 0.5 s until Fffff turns it back on.
+    /// Disables the brake button for 0.5 s until EnableBrakeButton turns it back on.
     /// </summary>
     public void FalseEveryButton()
     {
         brake = false;
         GameManager.instance.brakeButton.GetComponent<Button>().interactable = false;
         accelerate = false;
-        Invoke("Fffff", 0.5f);
+        Invoke("EnableBrakeButton", 0.5f);
     }
 
     public bool is_OverrideControls;

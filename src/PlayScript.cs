@@ -18,7 +18,7 @@ public class PlayScript : MonoBehaviour
 		Physics.gravity = new global::UnityEngine.Vector3(0f, -10f, 0f);
 	}
 
-	public void NewLevelSeecltion()
+	public void NewLevelSelection()
 	{
 		// CurrentLevel is 1-based, so level 1 reads Coins[0]; a level of 0 or one past the array
 		// throws here.

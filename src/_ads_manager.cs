@@ -316,7 +316,7 @@ public class _ads_manager : MonoBehaviour
             {
                 try
                 {
-                    GameManager.instance.SkipPaanaal();
+                    GameManager.instance.SkipPanel();
                 }
                 catch (Exception)
                 {
@@ -326,7 +326,7 @@ public class _ads_manager : MonoBehaviour
             {
                 try
                 {
-                    GameManager.instance.CashDoublerPaanaal();
+                    GameManager.instance.CashDoublerPanel();
                 }
                 catch (Exception)
                 {
@@ -884,7 +884,7 @@ public class _ads_manager : MonoBehaviour
         {
         }
     }
-    public void DessssBanner()
+    public void DestroyBannerView()
     {
         bannerView.Destroy();
         bannerView = null;
@@ -1202,7 +1202,7 @@ public class _ads_manager : MonoBehaviour
                     {
                         AudioListener.pause = true;
                     }
-                    MainMenu.Instance.EnnableSounds();
+                    MainMenu.Instance.EnableSounds();
                     if (!MainMenu.musiconoff)
                     {
                         MainMenu.Instance.mainmenumusic.Pause();

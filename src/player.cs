@@ -81,7 +81,7 @@ public class player : MonoBehaviour
 				// Levels from 20 on take a different fail path from the earlier levels.
 				if (MainMenu.CurrentLevel >= 20)
 				{
-					GameManager.instance.WaitForSeondsssFail();
+					GameManager.instance.WaitForSecondsFail();
 				}
 				else
 				{
