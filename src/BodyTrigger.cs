@@ -86,10 +86,10 @@ catch(System.Exception exp)
 	public void Level8DownTraining()
 	{
 
-		var RearWheelsJunk = transform.GetComponentInParent<Motorcycle_Controller>();
+		var motorcycle = transform.GetComponentInParent<Motorcycle_Controller>();
 
-		RearWheelsJunk.rearWheel.freezeRotation = true;
-		RearWheelsJunk.rearWheel.angularVelocity = Vector3.zero;
+		motorcycle.rearWheel.freezeRotation = true;
+		motorcycle.rearWheel.angularVelocity = Vector3.zero;
 
 	}
 
@@ -118,9 +118,9 @@ catch(System.Exception exp)
 			GameManager.instance.isCompleted = true;
 			Motorcycle_Controller.isControllable = false;
 
-			var RearWheelsJunk = transform.GetComponentInParent<Motorcycle_Controller>();
-			RearWheelsJunk.rearWheel.freezeRotation = true;
-			RearWheelsJunk.rearWheel.angularVelocity = Vector3.zero;
+			var motorcycle = transform.GetComponentInParent<Motorcycle_Controller>();
+			motorcycle.rearWheel.freezeRotation = true;
+			motorcycle.rearWheel.angularVelocity = Vector3.zero;
 
 
 

@@ -202,8 +202,8 @@ public class GameManager : MonoBehaviour
 			}
 			else
 			{
-				float z2 = this.playerbikepos.transform.GetChild(MainMenu.CurrentLevel - 1).position.z;
-				this.playerBike.transform.position = new Vector3(GameManager.lastPointPosition.x + 2f, GameManager.lastPointPosition.y, z2);
+				float z = this.playerbikepos.transform.GetChild(MainMenu.CurrentLevel - 1).position.z;
+				this.playerBike.transform.position = new Vector3(GameManager.lastPointPosition.x + 2f, GameManager.lastPointPosition.y, z);
 			}
 			this.playerBike.transform.rotation = Quaternion.identity;
 		}
@@ -1194,10 +1194,10 @@ public class GameManager : MonoBehaviour
 		}
 		else if (btnName == "control")
 		{
-			int @int = PlayerPrefs.GetInt("control");
+			int control = PlayerPrefs.GetInt("control");
 			// Flips the stored control scheme between 0 and 1 and updates the icon to match.
-			PlayerPrefs.SetInt("control", (@int == 0) ? 1 : 0);
-			this.controlButton.image.sprite = button_tilt[(@int == 0) ? 1 : 0];
+			PlayerPrefs.SetInt("control", (control == 0) ? 1 : 0);
+			this.controlButton.image.sprite = button_tilt[(control == 0) ? 1 : 0];
 			this.playerBike.GetComponent<Motorcycle_Controller>().currentControl();
 		}
 		else if (btnName == "usecoins")

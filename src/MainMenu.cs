@@ -863,8 +863,8 @@ public class MainMenu : MonoBehaviour
         else if (btnName == "Setting")
         {
             buttonsounds.Play();
-            int dmg = PlayerPrefs.GetInt("control");
-            controlButton.image.sprite = button_tilt[dmg];
+            int control = PlayerPrefs.GetInt("control");
+            controlButton.image.sprite = button_tilt[control];
             SettingPanel.SetActive(true);
         }
         else if (btnName == "GarrageBack")

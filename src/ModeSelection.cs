@@ -31,9 +31,9 @@ public class ModeSelection : MonoBehaviour {
 
 
 	}
-	public void Mode(int modeNumberr)
+	public void Mode(int number)
 	{
-		modeNumber = modeNumberr;
+		modeNumber = number;
 		// Any other value leaves the button's interactable state unchanged.
 		if (modeNumber == 1) {
 			selectButton.interactable = true;

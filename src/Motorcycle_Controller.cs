@@ -69,7 +69,7 @@ public class Motorcycle_Controller : MonoBehaviour {
     public bool isLeftRight_OverRide;
 	[SerializeField]public bool _is_rear_wheel_on_ground;
     [SerializeField]public bool _is_front_wheel_on_ground;
-    float wheeeleeee = 0;
+    float wheelieFactor = 0;
 
     #endregion
 
@@ -558,7 +558,7 @@ public class Motorcycle_Controller : MonoBehaviour {
 
                         // Wheelie balance applies with the front ray missing and no lean input. z
                         // is banded 0–15, 15–30, 30–55, 55–85 and 85–117; each band eases
-                        // wheeeleeee toward its own target and pushes the nose down in proportion,
+                        // wheelieFactor toward its own target and pushes the nose down in proportion,
                         // harder while accelerating. Above 117 the factor only decays toward 0 and
                         // no torque is added.
                         if (!_is_front_wheel_on_ground && !right)
@@ -571,52 +571,52 @@ public class Motorcycle_Controller : MonoBehaviour {
                                     {
                                         if (body.transform.eulerAngles.z >= 0)
                                         {
-                                            // Example: wheeeleeee 0 at fixedDeltaTime 0.02 becomes
+                                            // Example: wheelieFactor 0 at fixedDeltaTime 0.02 becomes
                                             // 80 × 0.04 = 3.2. With groundedWeightFactor 20 and
                                             // throttle held, torque is −20 × 3.2 × 1.1 × 0.02 ≈
                                             // −1.41.
-                                            wheeeleeee = Mathf.Lerp(wheeeleeee, 80, Time.fixedDeltaTime * 2);
+                                            wheelieFactor = Mathf.Lerp(wheelieFactor, 80, Time.fixedDeltaTime * 2);
 
-                                            body.AddTorque(new Vector3(0f, 0f, 1f) * -groundedWeightFactor * wheeeleeee * (accelerate ? 1.1f : 1f) * Time.fixedDeltaTime);
+                                            body.AddTorque(new Vector3(0f, 0f, 1f) * -groundedWeightFactor * wheelieFactor * (accelerate ? 1.1f : 1f) * Time.fixedDeltaTime);
                                         }
                                     }
                                     else if (body.transform.eulerAngles.z < 30)
                                     {
                                         if (body.transform.eulerAngles.z >= 15)
                                         {
-                                            wheeeleeee = Mathf.Lerp(wheeeleeee, 80, Time.fixedDeltaTime * 3);
-                                            body.AddTorque(new Vector3(0f, 0f, 1f) * -groundedWeightFactor * wheeeleeee * (accelerate ? 1.2f : 1f) * Time.fixedDeltaTime);
+                                            wheelieFactor = Mathf.Lerp(wheelieFactor, 80, Time.fixedDeltaTime * 3);
+                                            body.AddTorque(new Vector3(0f, 0f, 1f) * -groundedWeightFactor * wheelieFactor * (accelerate ? 1.2f : 1f) * Time.fixedDeltaTime);
                                         }
                                     }
                                     else if (body.transform.eulerAngles.z < 55)
                                     {
                                         if (body.transform.eulerAngles.z >= 30)
                                         {
-                                            wheeeleeee = Mathf.Lerp(wheeeleeee, 10, Time.fixedDeltaTime * 4);
-                                            body.AddTorque(new Vector3(0f, 0f, 1f) * -groundedWeightFactor * wheeeleeee * (accelerate ? 1.35f : 1f) * Time.fixedDeltaTime);
+                                            wheelieFactor = Mathf.Lerp(wheelieFactor, 10, Time.fixedDeltaTime * 4);
+                                            body.AddTorque(new Vector3(0f, 0f, 1f) * -groundedWeightFactor * wheelieFactor * (accelerate ? 1.35f : 1f) * Time.fixedDeltaTime);
                                         }
                                     }
                                     else if (body.transform.eulerAngles.z < 85)
                                     {
                                         if (body.transform.eulerAngles.z >= 55)
                                         {
-                                            wheeeleeee = Mathf.Lerp(wheeeleeee, 90, Time.fixedDeltaTime * 5.1f);
-                                            body.AddTorque(new Vector3(0f, 0f, 1f) * -groundedWeightFactor * wheeeleeee * (accelerate ? 1.5f : 1f) * Time.fixedDeltaTime);
+                                            wheelieFactor = Mathf.Lerp(wheelieFactor, 90, Time.fixedDeltaTime * 5.1f);
+                                            body.AddTorque(new Vector3(0f, 0f, 1f) * -groundedWeightFactor * wheelieFactor * (accelerate ? 1.5f : 1f) * Time.fixedDeltaTime);
                                         }
                                     }
                                     else if (body.transform.eulerAngles.z <= 117)
                                     {
                                         if (body.transform.eulerAngles.z >= 85)
                                         {
-                                            wheeeleeee = Mathf.Lerp(wheeeleeee, 100, Time.fixedDeltaTime * 4.9f);
-                                            body.AddTorque(new Vector3(0f, 0f, 1f) * -groundedWeightFactor * wheeeleeee * (accelerate ? 2 : 1f) * Time.fixedDeltaTime);
+                                            wheelieFactor = Mathf.Lerp(wheelieFactor, 100, Time.fixedDeltaTime * 4.9f);
+                                            body.AddTorque(new Vector3(0f, 0f, 1f) * -groundedWeightFactor * wheelieFactor * (accelerate ? 2 : 1f) * Time.fixedDeltaTime);
                                         }
                                     }
                                 }
                             }
                             else
                             {
-                            wheeeleeee = Mathf.Lerp(wheeeleeee, 0, Time.fixedDeltaTime);
+                            wheelieFactor = Mathf.Lerp(wheelieFactor, 0, Time.fixedDeltaTime);
                             }
                         }
                         

@@ -187,9 +187,9 @@ public class _ads_manager : MonoBehaviour
                 // culture (null provider). A parse failure lands in the outer catch and leaves the
                 // button as it was.
                 var datetime = DateTime.ParseExact(currentTime, "MM/dd/yyyy HH:mm:ss", null);
-                var diifernce = DateTime.Now - datetime;
+                var difference = DateTime.Now - datetime;
                 var compare =
-                    TimeSpan.FromSeconds(RewardAfter_inSeconds) - diifernce;
+                    TimeSpan.FromSeconds(RewardAfter_inSeconds) - difference;
                 // compare.Seconds is only the seconds part of the remaining time, not
                 // TotalSeconds. A 5 s cooldown with 6.4 s elapsed leaves -1.4 s, so Seconds is -1
                 // and sharing unlocks. At -0.4 s, Seconds is still 0 and the button stays locked.
