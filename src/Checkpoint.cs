@@ -89,14 +89,12 @@ public class Checkpoint : MonoBehaviour {
 					GameManager.jungleFreeRevive = 0;
 					lastCheckPoint = 1;
 
-					string eventName2 = "checkpoint_V29_1";
-
 					Dictionary<string,object> parms2=new Dictionary<string, object>();
 
 
 					parms2.Add("level_index", MainMenu.CurrentLevel);
 
-					Analytics.CustomEvent(eventName2, parms2);
+					Analytics.CustomEvent("checkpoint_V29_1", parms2);
 
 				} catch (System.Exception exp) {
 				}
@@ -109,10 +107,9 @@ public class Checkpoint : MonoBehaviour {
 					lastCheckPoint = 2;
 					GameManager.jungleFreeRevive = 0;
 
-					string eventName2 = "checkpoint_V29_2";
 					Dictionary<string,object> parms2=new Dictionary<string, object>();
 					parms2.Add("level_index", MainMenu.CurrentLevel);
-					Analytics.CustomEvent(eventName2, parms2); 
+					Analytics.CustomEvent("checkpoint_V29_2", parms2); 
 
 				} catch (System.Exception exp) {
 				}
@@ -126,14 +123,12 @@ public class Checkpoint : MonoBehaviour {
 					lastCheckPoint = 3;
 
 
-					string eventName2 = "checkpoint_V29_3";
-
 					Dictionary<string,object> parms2=new Dictionary<string, object>();
 
 
 					parms2.Add("level_index", MainMenu.CurrentLevel);
 
-					Analytics.CustomEvent(eventName2, parms2);
+					Analytics.CustomEvent("checkpoint_V29_3", parms2);
 
 				} catch (System.Exception exp) {
 				}
@@ -150,14 +145,12 @@ public class Checkpoint : MonoBehaviour {
 					// Events 4 and 5 are sent only from level 21 on.
 					if (MainMenu.CurrentLevel >= 21) {
 
-						string eventName2 = "checkpoint_V29_4";
-
 						Dictionary<string,object> parms2=new Dictionary<string, object>();
 
 
 						parms2.Add("level_index", MainMenu.CurrentLevel);
 
-						Analytics.CustomEvent(eventName2, parms2);
+						Analytics.CustomEvent("checkpoint_V29_4", parms2);
 					}
 
 				} catch (System.Exception exp) {
@@ -174,14 +167,12 @@ public class Checkpoint : MonoBehaviour {
 					GameManager.jungleFreeRevive = 0;
 
 					if (MainMenu.CurrentLevel >= 21) {
-						string eventName2 = "checkpoint_V29_5";
-
 						Dictionary<string,object> parms2=new Dictionary<string, object>();
 
 
 						parms2.Add("level_index", MainMenu.CurrentLevel);
 
-						Analytics.CustomEvent(eventName2, parms2);
+						Analytics.CustomEvent("checkpoint_V29_5", parms2);
 					}
 				} catch (System.Exception exp) {
 				}

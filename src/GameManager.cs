@@ -135,14 +135,10 @@ public class GameManager : MonoBehaviour
 		this.skipAd = false;
 		this.doubleCashAd = false;
 		Time.timeScale = 1f;
-		string text = string.Empty;
-		string text2 = string.Empty;
 		this.claimedRewardText.SetActive(false);
 		// Shows whole minutes and the remainder in seconds. For example, 125.4 s shows as "02 :
 		// 05".
-		text = ((int)GameManager.currentTimer / 60).ToString("00");
-		text2 = ((int)GameManager.currentTimer % 60).ToString("00");
-		this.currentTimeText.text = text + " : " + text2;
+		this.currentTimeText.text = ((int)GameManager.currentTimer / 60).ToString("00") + " : " + ((int)GameManager.currentTimer % 60).ToString("00");
 		this.rateUsPanelShow.SetActive(false);
 		// The 2-star limit is the 3-star time plus 17.5 %, rounded. A 3-star time of 80 s gives 80
 		// + 14 = 94 s.
@@ -328,17 +324,13 @@ public class GameManager : MonoBehaviour
 
 	private void Update()
 	{
-        string text;
-        string text2;
         // The run clock only advances once isCompleted is false. Start sets it true, and the first
         // forward throttle in isThrottledefine clears it, so time before the player first
         // accelerates is not counted.
         if (!this.isCompleted)
         {
             GameManager.currentTimer += Time.deltaTime;
-            text = ((int)GameManager.currentTimer / 60).ToString("00");
-            text2 = ((int)GameManager.currentTimer % 60).ToString("00");
-            this.currentTimeText.text = text + " : " + text2;
+            this.currentTimeText.text = ((int)GameManager.currentTimer / 60).ToString("00") + " : " + ((int)GameManager.currentTimer % 60).ToString("00");
         }
         if (this.backFlip.activeSelf && MainMenu.CurrentLevel == 3)
         {
@@ -620,7 +612,7 @@ public class GameManager : MonoBehaviour
 		for (float timer = 0f; timer < duration; timer += Time.deltaTime)
 		{
 			float progress = timer / duration;
-			score = (int)Mathf.Lerp((float)start, (float)target, progress);
+			score = (int)Mathf.Lerp(start, target, progress);
 			this.completeCoinsText.text = score.ToString();
 			this.totalText.text = score.ToString();
 			yield return null;
@@ -641,7 +633,7 @@ public class GameManager : MonoBehaviour
 		for (float timer = 0f; timer < duration; timer += Time.deltaTime)
 		{
 			float progress = timer / duration;
-			score = (int)Mathf.Lerp((float)start, (float)target, progress);
+			score = (int)Mathf.Lerp(start, target, progress);
 			this.backFlipCoinsText.text = score.ToString();
 			this.totalText.text = (lastTotalText + score).ToString();
 			yield return null;
@@ -658,7 +650,7 @@ public class GameManager : MonoBehaviour
 		for (float timer = 0f; timer < duration; timer += Time.deltaTime)
 		{
 			float progress = timer / duration;
-			score = (int)Mathf.Lerp((float)start, (float)target, progress);
+			score = (int)Mathf.Lerp(start, target, progress);
 			this.frontFlipCoinsText.text = score.ToString();
 			this.totalText.text = (lastTotalText + score).ToString();
 			yield return null;
@@ -676,7 +668,7 @@ public class GameManager : MonoBehaviour
 		for (float timer = 0f; timer < duration; timer += Time.deltaTime)
 		{
 			float progress = timer / duration;
-			score = (int)Mathf.Lerp((float)start, (float)target, progress);
+			score = (int)Mathf.Lerp(start, target, progress);
 			this.totalTimeCoinsText.text = score.ToString();
 			this.totalText.text = (lastTotalText + score).ToString();
 			yield return null;
@@ -1578,8 +1570,7 @@ public class GameManager : MonoBehaviour
 		try
 		{
 			byte[] bytes = screenShot.EncodeToPNG();
-			string text = GameManager.ScreenShotName(1280, 720);
-			File.WriteAllBytes(text, bytes);
+			File.WriteAllBytes(GameManager.ScreenShotName(1280, 720), bytes);
 		}
 		catch (Exception)
 		{

@@ -1235,9 +1235,7 @@ public class MainMenu : MonoBehaviour
     }
     public void subsribe()
     {
-        string eventName = "youtube";
-
-        Analytics.CustomEvent(eventName, new Dictionary<string, object>
+        Analytics.CustomEvent("youtube", new Dictionary<string, object>
         {
             { "index", 3 },
         });
@@ -1258,9 +1256,7 @@ public class MainMenu : MonoBehaviour
 
         isTwitterSharing = true;
 
-        string eventName = "twitter";
-
-        Analytics.CustomEvent(eventName, new Dictionary<string, object>
+        Analytics.CustomEvent("twitter", new Dictionary<string, object>
         {
             { "index", 2 },
         });
@@ -1271,9 +1267,7 @@ public class MainMenu : MonoBehaviour
     {
         isFacebookSharing = true;
 
-        string eventName = "facebook";
-
-        Analytics.CustomEvent(eventName, new Dictionary<string, object>
+        Analytics.CustomEvent("facebook", new Dictionary<string, object>
         {
             { "index", 1 },
         });

@@ -15,7 +15,7 @@ public class PlayScript : MonoBehaviour
 		AnalyticsEvent.GameStart(null);
 		// This sets gravity to 10 units per second squared, pointing down, for every scene loaded
 		// afterwards.
-		Physics.gravity = new global::UnityEngine.Vector3(0f, -10f, 0f);
+		Physics.gravity = new Vector3(0f, -10f, 0f);
 	}
 
 	public void NewLevelSelection()
@@ -30,10 +30,9 @@ public class PlayScript : MonoBehaviour
 		base.Invoke("Load", 2f);
 		GameManager.star = 3;
 		MainMenu.Instance.buttonsounds.Play();
-		string eventName = "level_start_29";
 		Dictionary<string, object> dictionary = new Dictionary<string, object>();
 		dictionary.Add("level_index", MainMenu.CurrentLevel);
-		Analytics.CustomEvent(eventName, dictionary);
+		Analytics.CustomEvent("level_start_29", dictionary);
 	}
 
 	private void Update()
@@ -66,10 +65,9 @@ public class PlayScript : MonoBehaviour
 						}
 						// This sits outside the inner try, so the event is still sent when parsing
 						// or loading fails, using whatever CurrentLevel was before.
-						string eventName = "level_start_29";
 						Dictionary<string, object> dictionary = new Dictionary<string, object>();
 						dictionary.Add("level_index", MainMenu.CurrentLevel);
-						Analytics.CustomEvent(eventName, dictionary);
+						Analytics.CustomEvent("level_start_29", dictionary);
 						try
 						{
 							_ads_manager.Instance._show_admob_Banner(GoogleMobileAds.Api.AdPosition.TopLeft);

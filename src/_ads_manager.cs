@@ -1079,8 +1079,6 @@ public class _ads_manager : MonoBehaviour
         {
             // The payout is fixed inside GetReward; args.Type and args.Amount do not change it.
             Invoke("GetReward", .2f);
-            string type = args.Type;
-            double amount = args.Amount;
         }
         catch (Exception)
         {
