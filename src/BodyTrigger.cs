@@ -469,7 +469,7 @@ catch(System.Exception exp)
 			// Using deltaTime as the lerp factor eases toward 40. At 60 fps each frame closes
 			// about 1/60 of the remaining gap.
 			GameManager.instance.mainCamera.transform.GetChild(0).GetChild(0).GetComponent<Camera>().fieldOfView = Mathf.Lerp(GameManager.instance.mainCamera.transform.GetChild(0).GetChild(0).GetComponent<Camera>().fieldOfView, 40, Time.deltaTime);
-			GameManager.instance.mainCamera.transform.GetChild(0).localPosition = Vector3.Lerp(GameManager.instance.mainCamera.transform.GetChild(0).localPosition, new Vector3(0, 0, 0), Time.deltaTime * 2);
+			GameManager.instance.mainCamera.transform.GetChild(0).localPosition = Vector3.Lerp(GameManager.instance.mainCamera.transform.GetChild(0).localPosition, Vector3.zero, Time.deltaTime * 2);
 			GameManager.instance.mainCamera.transform.GetChild(0).localRotation = Quaternion.Lerp(GameManager.instance.mainCamera.transform.GetChild(0).localRotation, Quaternion.identity, Time.deltaTime * 2);
 		}
 

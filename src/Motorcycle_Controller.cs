@@ -551,7 +551,7 @@ public class Motorcycle_Controller : MonoBehaviour {
                         {
                             if (body.transform.eulerAngles.z < 360)
                             {
-                                body.AddTorque(new Vector3(0f, 0f, 1f) * groundedWeightFactor * 80 * Time.fixedDeltaTime);
+                                body.AddTorque(Vector3.forward * groundedWeightFactor * 80 * Time.fixedDeltaTime);
                             }
                         }
                     }
@@ -577,7 +577,7 @@ public class Motorcycle_Controller : MonoBehaviour {
                                             // −1.41.
                                             wheelieFactor = Mathf.Lerp(wheelieFactor, 80, Time.fixedDeltaTime * 2);
 
-                                            body.AddTorque(new Vector3(0f, 0f, 1f) * -groundedWeightFactor * wheelieFactor * (accelerate ? 1.1f : 1f) * Time.fixedDeltaTime);
+                                            body.AddTorque(Vector3.forward * -groundedWeightFactor * wheelieFactor * (accelerate ? 1.1f : 1f) * Time.fixedDeltaTime);
                                         }
                                     }
                                     else if (body.transform.eulerAngles.z < 30)
@@ -585,7 +585,7 @@ public class Motorcycle_Controller : MonoBehaviour {
                                         if (body.transform.eulerAngles.z >= 15)
                                         {
                                             wheelieFactor = Mathf.Lerp(wheelieFactor, 80, Time.fixedDeltaTime * 3);
-                                            body.AddTorque(new Vector3(0f, 0f, 1f) * -groundedWeightFactor * wheelieFactor * (accelerate ? 1.2f : 1f) * Time.fixedDeltaTime);
+                                            body.AddTorque(Vector3.forward * -groundedWeightFactor * wheelieFactor * (accelerate ? 1.2f : 1f) * Time.fixedDeltaTime);
                                         }
                                     }
                                     else if (body.transform.eulerAngles.z < 55)
@@ -593,7 +593,7 @@ public class Motorcycle_Controller : MonoBehaviour {
                                         if (body.transform.eulerAngles.z >= 30)
                                         {
                                             wheelieFactor = Mathf.Lerp(wheelieFactor, 10, Time.fixedDeltaTime * 4);
-                                            body.AddTorque(new Vector3(0f, 0f, 1f) * -groundedWeightFactor * wheelieFactor * (accelerate ? 1.35f : 1f) * Time.fixedDeltaTime);
+                                            body.AddTorque(Vector3.forward * -groundedWeightFactor * wheelieFactor * (accelerate ? 1.35f : 1f) * Time.fixedDeltaTime);
                                         }
                                     }
                                     else if (body.transform.eulerAngles.z < 85)
@@ -601,7 +601,7 @@ public class Motorcycle_Controller : MonoBehaviour {
                                         if (body.transform.eulerAngles.z >= 55)
                                         {
                                             wheelieFactor = Mathf.Lerp(wheelieFactor, 90, Time.fixedDeltaTime * 5.1f);
-                                            body.AddTorque(new Vector3(0f, 0f, 1f) * -groundedWeightFactor * wheelieFactor * (accelerate ? 1.5f : 1f) * Time.fixedDeltaTime);
+                                            body.AddTorque(Vector3.forward * -groundedWeightFactor * wheelieFactor * (accelerate ? 1.5f : 1f) * Time.fixedDeltaTime);
                                         }
                                     }
                                     else if (body.transform.eulerAngles.z <= 117)
@@ -609,7 +609,7 @@ public class Motorcycle_Controller : MonoBehaviour {
                                         if (body.transform.eulerAngles.z >= 85)
                                         {
                                             wheelieFactor = Mathf.Lerp(wheelieFactor, 100, Time.fixedDeltaTime * 4.9f);
-                                            body.AddTorque(new Vector3(0f, 0f, 1f) * -groundedWeightFactor * wheelieFactor * (accelerate ? 2 : 1f) * Time.fixedDeltaTime);
+                                            body.AddTorque(Vector3.forward * -groundedWeightFactor * wheelieFactor * (accelerate ? 2 : 1f) * Time.fixedDeltaTime);
                                         }
                                     }
                                 }
@@ -633,14 +633,14 @@ public class Motorcycle_Controller : MonoBehaviour {
                     {
                         if (body.transform.eulerAngles.z >= 0)
                         {
-                            body.AddTorque(new Vector3(0f, 0f, 1f) * -groundedWeightFactor * wheelieStrength * 35 * Time.fixedDeltaTime);
+                            body.AddTorque(Vector3.forward * -groundedWeightFactor * wheelieStrength * 35 * Time.fixedDeltaTime);
                         }
                     }
                     else if (body.transform.eulerAngles.z <= 360)
                     {
                         if (body.transform.eulerAngles.z >= 360 - 60)
                         {
-                            body.AddTorque(new Vector3(0f, 0f, 1f) * groundedWeightFactor * 35 * Time.fixedDeltaTime);
+                            body.AddTorque(Vector3.forward * groundedWeightFactor * 35 * Time.fixedDeltaTime);
                         }
                     }
                 }
@@ -736,11 +736,11 @@ public class Motorcycle_Controller : MonoBehaviour {
                 {
                     // With defaults, grounded left is 20 × 100 × 0.02 = 40 and in-air left is 150
                     // × 95 × 0.02 = 285. Grounded right is −20 × 15 × 85 × 0.02 = −510.
-                    body.AddTorque(new Vector3(0f, 0f, 1f) * groundedWeightFactor * 100f * Time.fixedDeltaTime);
+                    body.AddTorque(Vector3.forward * groundedWeightFactor * 100f * Time.fixedDeltaTime);
                 }
                 else
                 {
-                    body.AddTorque(new Vector3(0f, 0f, 1f) * inAirRotationSpeed * 95f * Time.fixedDeltaTime);
+                    body.AddTorque(Vector3.forward * inAirRotationSpeed * 95f * Time.fixedDeltaTime);
                 }
             }
 
@@ -749,11 +749,11 @@ public class Motorcycle_Controller : MonoBehaviour {
                 if (!inAir)
                 {
 					frontWheel.AddTorque(new Vector3(0f, 0f,6f* Time.fixedDeltaTime), ForceMode.VelocityChange);
-                    body.AddTorque(new Vector3(0f, 0f, 1f) *- groundedWeightFactor * wheelieStrength * 85 * Time.fixedDeltaTime);
+                    body.AddTorque(Vector3.forward *- groundedWeightFactor * wheelieStrength * 85 * Time.fixedDeltaTime);
                 }
                 else
                 {
-                    body.AddTorque(new Vector3(0f, 0f, 1f) * -inAirRotationSpeed * 95f * Time.fixedDeltaTime);
+                    body.AddTorque(Vector3.forward * -inAirRotationSpeed * 95f * Time.fixedDeltaTime);
                 }
             }
 
