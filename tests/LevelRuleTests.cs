@@ -1,4 +1,4 @@
-// The rules the level jobs rest on, played from the start's scenes.
+// The rules a level rests on, played from the start's scenes.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -1,4 +1,4 @@
-// The level jobs 13-27 of JOBS.md, one test each, played from the start's scenes as a player plays them.
+// The level scene, played from the start's scenes as a player plays it.
 using System.IO;
 using System.Linq;
 using GoogleMobileAds.Api;

@@ -1,4 +1,4 @@
-// Jobs 2-12: the menu scene and the services, run through the start's scenes and commands as a player types them.
+// The menu scene and the services, run through the start's scenes and commands as a player types them.
 using System;
 using System.Linq;
 using GoogleMobileAds.Api;
@@ -24,7 +24,6 @@ public class MenuTests
 		GameManager.isForceFullyPurchasing = false;
 	}
 
-	// Job 2.
 	[Fact]
 	public void MenuShowsCoinsAndStarsAndTheSettingsToggle()
 	{
@@ -50,7 +49,6 @@ public class MenuTests
 		Assert.True(M.mainmenumusic.isPlaying);
 	}
 
-	// Job 3.
 	[Fact]
 	public void GarageBrowsesBikesBuysOneAndGoesBack()
 	{
@@ -114,7 +112,6 @@ public class MenuTests
 		Assert.Equal(offer, M.shopInAppPanel.activeSelf);
 	}
 
-	// Job 4.
 	[Fact]
 	public void RideOpensModesAndSelectOpensTheCityWheel()
 	{
@@ -191,7 +188,6 @@ public class MenuTests
 
 	static bool Same(Quaternion a, Quaternion b) => Math.Abs(Quaternion.Dot(a, b)) > 0.9999f;
 
-	// Job 5.
 	[Fact]
 	public void TappingACityLevelLoadsItWithTheChosenBike()
 	{
@@ -207,7 +203,6 @@ public class MenuTests
 		Assert.NotNull(Play.Find("Bike1(Clone)"));
 	}
 
-	// Job 6.
 	[Fact]
 	public void EscapeClosesTheTopPanelThenAsksToQuit()
 	{
@@ -225,7 +220,6 @@ public class MenuTests
 		Assert.Equal("quit", Engine.Events.Last());
 	}
 
-	// Job 7.
 	[Fact]
 	public void FreeCoinsFromYouTubeOnceAndTheWeeklyPanel()
 	{
@@ -259,7 +253,6 @@ public class MenuTests
 		Assert.Equal(paid ? 1 : 0, PlayerPrefs.GetInt(button + "Clicked"));
 	}
 
-	// Job 8.
 	[Fact]
 	public void UnpaidPurchasesGrantNothing()
 	{
@@ -339,7 +332,6 @@ public class MenuTests
 		Assert.False(M.specaildeal.activeSelf);
 	}
 
-	// Job 9.
 	[Fact]
 	public void FinishedVideoPaysAndNoVideoShowsTheNoticeFor2Seconds()
 	{
@@ -365,7 +357,6 @@ public class MenuTests
 		Assert.Equal(1000, Coins);
 	}
 
-	// Job 10.
 	[Fact]
 	public void ShareButtonCountsDownThenUnlocks()
 	{
@@ -394,7 +385,6 @@ public class MenuTests
 		Assert.Equal(open, _ads_manager.Instance.isSharable);
 	}
 
-	// Job 11, and ads suppressed once removed.
 	[Theory]
 	[InlineData(0)]
 	[InlineData(1)]
@@ -422,7 +412,6 @@ public class MenuTests
 		Assert.Contains("interstitial shown", Engine.Events);
 	}
 
-	// Job 12.
 	[Fact]
 	public void LosingFocusPausesAudioAndTimeInTheMenu()
 	{
