@@ -1296,9 +1296,9 @@ public class GameManager : MonoBehaviour
 			this.doubleCashAd = false;
 			// The coins were already saved once at the end of the count-up. Adding the displayed
 			// total again makes the saved amount double the reward.
-			int num = Convert.ToInt32(this.totalText.text);
-			PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + num);
-			this.totalText.text = (num * 2).ToString();
+			int coins = Convert.ToInt32(this.totalText.text);
+			PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + coins);
+			this.totalText.text = (coins * 2).ToString();
 			this.cashDoubler.SetActive(false);
 			this.claimedRewardText.SetActive(true);
 			this.cashDoublerEnablerObjects[0].SetActive(true);

@@ -16,30 +16,30 @@ public class player : MonoBehaviour
 			GameManager.instance.isCompleted = true;
 			// This is used outside the try blocks below, so a rider with no Motorcycle_Controller
 			// above it throws at the sound calls.
-			Motorcycle_Controller componentInParent = base.transform.GetComponentInParent<Motorcycle_Controller>();
+			Motorcycle_Controller motorcycle = base.transform.GetComponentInParent<Motorcycle_Controller>();
 			try
 			{
 				// Removing these limb objects releases the rider from the bike, so the ragdoll
 				// falls on its own.
-				if (componentInParent.leftHand != null)
+				if (motorcycle.leftHand != null)
 				{
-					UnityEngine.Object.Destroy(componentInParent.leftHand);
+					UnityEngine.Object.Destroy(motorcycle.leftHand);
 				}
-				if (componentInParent.rightHand != null)
+				if (motorcycle.rightHand != null)
 				{
-					UnityEngine.Object.Destroy(componentInParent.rightHand);
+					UnityEngine.Object.Destroy(motorcycle.rightHand);
 				}
-				if (componentInParent.leftFoot != null)
+				if (motorcycle.leftFoot != null)
 				{
-					UnityEngine.Object.Destroy(componentInParent.leftFoot);
+					UnityEngine.Object.Destroy(motorcycle.leftFoot);
 				}
-				if (componentInParent.rightFoot != null)
+				if (motorcycle.rightFoot != null)
 				{
-					UnityEngine.Object.Destroy(componentInParent.rightFoot);
+					UnityEngine.Object.Destroy(motorcycle.rightFoot);
 				}
-				if (componentInParent.hips != null)
+				if (motorcycle.hips != null)
 				{
-					UnityEngine.Object.Destroy(componentInParent.hips);
+					UnityEngine.Object.Destroy(motorcycle.hips);
 				}
 			}
 			catch (Exception)
@@ -50,25 +50,25 @@ public class player : MonoBehaviour
 				// This turns bike-versus-ragdoll collisions back on, so the loose rider and the
 				// bike parts can strike each other.
 				Physics.IgnoreLayerCollision(LayerMask.NameToLayer("Motorcycle"), LayerMask.NameToLayer("Ragdoll"), false);
-				if (componentInParent.body != null)
+				if (motorcycle.body != null)
 				{
-					componentInParent.body.constraints = RigidbodyConstraints.None;
+					motorcycle.body.constraints = RigidbodyConstraints.None;
 				}
-				if (componentInParent.frontFork != null)
+				if (motorcycle.frontFork != null)
 				{
-					componentInParent.frontFork.constraints = RigidbodyConstraints.None;
+					motorcycle.frontFork.constraints = RigidbodyConstraints.None;
 				}
-				if (componentInParent.frontWheel != null)
+				if (motorcycle.frontWheel != null)
 				{
-					componentInParent.frontWheel.constraints = RigidbodyConstraints.None;
+					motorcycle.frontWheel.constraints = RigidbodyConstraints.None;
 				}
-				if (componentInParent.rearFork != null)
+				if (motorcycle.rearFork != null)
 				{
-					componentInParent.rearFork.constraints = RigidbodyConstraints.None;
+					motorcycle.rearFork.constraints = RigidbodyConstraints.None;
 				}
-				if (componentInParent.rearWheel != null)
+				if (motorcycle.rearWheel != null)
 				{
-					componentInParent.rearWheel.constraints = RigidbodyConstraints.None;
+					motorcycle.rearWheel.constraints = RigidbodyConstraints.None;
 				}
 				Motorcycle_Controller.isControllable = false;
 				Motorcycle_Controller.crashed = true;
@@ -91,9 +91,9 @@ public class player : MonoBehaviour
 			catch (Exception)
 			{
 			}
-			componentInParent.GetComponentInChildren<BodyTrigger>().bonesCrackSC.Play();
-			componentInParent.GetComponentInChildren<BodyTrigger>().hitSC.Play();
-			componentInParent.GetComponentInChildren<BodyTrigger>().oohCrowdSC.Play();
+			motorcycle.GetComponentInChildren<BodyTrigger>().bonesCrackSC.Play();
+			motorcycle.GetComponentInChildren<BodyTrigger>().hitSC.Play();
+			motorcycle.GetComponentInChildren<BodyTrigger>().oohCrowdSC.Play();
 		}
 		if (obj.gameObject.tag == "Breakable")
 		{
