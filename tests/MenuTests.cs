@@ -42,7 +42,9 @@ public class MenuTests
 		Play.Run("click Sound", "click SettingBack");
 		Assert.False(M.SettingPanel.activeSelf);
 		Play.Run(ToLevel2);
-		Play.Run("click Pause", "wait 0.2", "click PauseHome", "wait 5", "focus off", "focus on");
+		Play.Run("click Pause", "wait 0.2", "click PauseHome", "wait 5");
+		Assert.False(M.mainmenumusic.isPlaying);
+		Play.Run("focus off", "focus on");
 		Assert.False(M.mainmenumusic.isPlaying);
 		Assert.False(AudioListener.pause);
 		Play.Run("click Setting", "click Music");
