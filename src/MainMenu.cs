@@ -856,9 +856,9 @@ public class MainMenu : MonoBehaviour
         {
             // The control mode toggles between 0 and 1. The stored value indexes button_tilt, so
             // button_tilt needs at least two sprites.
-            int temp = PlayerPrefs.GetInt("control");
-            PlayerPrefs.SetInt("control", (temp == 0) ? 1 : 0);
-            controlButton.image.sprite = button_tilt[(temp == 0) ? 1 : 0];
+            int control = PlayerPrefs.GetInt("control");
+            PlayerPrefs.SetInt("control", (control == 0) ? 1 : 0);
+            controlButton.image.sprite = button_tilt[(control == 0) ? 1 : 0];
         }
         else if (btnName == "Setting")
         {
