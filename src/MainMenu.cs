@@ -568,10 +568,8 @@ public class MainMenu : MonoBehaviour
     public void FinalTwitterTimer()
     {
         endTime = System.DateTime.Now;
-        TimeSpan tempTime = endTime - startTime;
-        
 
-        if(tempTime >= mainTIme)
+        if(endTime - startTime >= mainTIme)
         {
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 1000);
             SetText();
