@@ -167,14 +167,12 @@ public class _ads_manager : MonoBehaviour
             // cooldown from now.
             if (!reset)
             {
-                var tempDate = DateTime.Now;
-                var currentTime = tempDate.ToString("MM/dd/yyyy HH:mm:ss");
+                string currentTime;
                 // On the first check with no stored start, the cooldown starts now and is set to 5
                 // seconds, replacing the Inspector value.
                 if (!PlayerPrefs.HasKey("shareTime"))
                 {
-                    tempDate = DateTime.Now;
-                    currentTime = tempDate.ToString("MM/dd/yyyy HH:mm:ss");
+                    currentTime = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
                     PlayerPrefs.SetString("shareTime", currentTime);
                     RewardAfter_inSeconds = 5;
                 }
@@ -227,11 +225,7 @@ public class _ads_manager : MonoBehaviour
                     // duration lives in this field, so after a restart the Inspector value is
                     // applied to the stored start.
                     RewardAfter_inSeconds = 43200;
-                    var tempDate = DateTime.Now;
-                    var currentTime = tempDate.ToString("MM/dd/yyyy HH:mm:ss");
-                    tempDate = DateTime.Now;
-                    currentTime = tempDate.ToString("MM/dd/yyyy HH:mm:ss");
-                    PlayerPrefs.SetString("shareTime", currentTime);
+                    PlayerPrefs.SetString("shareTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"));
                     isSharable = false;
                 }
                 catch (Exception)
