@@ -1504,13 +1504,7 @@ public class GameManager : MonoBehaviour
 	{
 		// The path climbs four directories from persistentDataPath to reach DCIM. The name
 		// includes a timestamp to the second.
-		return string.Format("{0}/../../../../DCIM/screen_{1}x{2}_{3}.png", new object[]
-		{
-			Application.persistentDataPath,
-			width,
-			height,
-			DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss")
-		});
+		return string.Format("{0}/../../../../DCIM/screen_{1}x{2}_{3}.png", Application.persistentDataPath, width, height, DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss"));
 	}
 
 	private void FailSnap()
